@@ -18,7 +18,7 @@ public static class Scene
 		tree.gameObject.AddComponent<TreeBend> ();
 		var black = new GameObject ().AddComponent<Renderer> ();
 		black.gameObject.AddComponent<Blackbend> ();
-		var scene = new Component[] { source, ctl.PS, ps, tree, black }.Select (c => c.gameObject);
+		var scene = new Component[] { source, ctl.PS, ps, tree, black }.Select (c => c.gameObject).ToArray ();
 		foreach (var o in scene)
 			o.SendMessage ("Start");
 		source.Play ();
