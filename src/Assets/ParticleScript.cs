@@ -19,13 +19,13 @@ public class ParticleScript : MonoBehaviour {
 		int bandnum = 1;
 
 		float[] bandDecrease = new float[bandnum];
-		float total = 0;
+		float band = 0;
 		int sampledivider = 256;
 		for (int i = 0; i < sampledivider; i++) {
-			if (i < sampledivider * (total + 1) / bandnum) {
-				bandDecrease [(int)total] += AudioPeer.spectrumData [i] / (512 / bandnum); //512 raw data ranges from 0-1
+			if (i < sampledivider * (band + 1) / bandnum) {
+				bandDecrease [(int)band] += AudioPeer.spectrumData [i] / (512 / bandnum); //512 raw data ranges from 0-1
 			} else {
-				total++;
+				band++;
 				i--;
 			}
 		}
